@@ -1,0 +1,14 @@
+namespace RAConnection.DORRAVIA.GetProtocol
+{
+    /// <summary>
+    /// Kind of printed document built by GetProtocol.
+    /// </summary>
+    public enum TemplateTypes
+    {
+        REVOKE,
+        PROTOCOL,
+        AGREEMENT,
+        AGREEMENT_ONLINE,
+        AGREEMENT_RENEWAL_ONLINE,
+    }
+}
