@@ -4,7 +4,6 @@ using RAConnection.Abstraction.Cache;
 using RAConnection.CA.GetCert;
 using RAConnection.Common;
 using RAConnection.Exceptions;
-using RAConnection.Json;
 using RAConnection.Utils;
 using System;
 using System.Diagnostics.CodeAnalysis;
@@ -153,7 +152,7 @@ namespace RAConnection
 
                 // The XML is serialized and logged even on a cache hit, but then the cached PKCS#7
                 // is sent, not this XML.
-                string requestStr = req.SerializeToXmlString();
+                string requestStr = XMLUtils.SerializeToXmlString(req);
                 _logger.LogDebug("Request xml: {RequestXmlString}", requestStr);
 
                 if (string.IsNullOrWhiteSpace(pkcs7))
@@ -170,7 +169,7 @@ namespace RAConnection
             }
             else
             { 
-                string requestStr = req.SerializeToXmlString();
+                string requestStr = XMLUtils.SerializeToXmlString(req);
                 _logger.LogDebug("Request xml: {RequestXmlString}", requestStr);
 
                 _logger.LogInformation("Creating pkcs7...");
@@ -183,7 +182,7 @@ namespace RAConnection
             _logger.LogInformation("Sending request on {ClientType}: url={Url}, subtype={Subtype}, contentLength={ContentLength}",
                 _clientType, ServerUrl, subtype, requestBytes.Length);
 
-            using (HttpResponseMessage httpResponseMessage = await RACommunication.PostRequest(_httpClient, ServerUrl, requestBytes, mediaTypeName: "text/plain"))
+            using (HttpResponseMessage httpResponseMessage = await RACommunication.PostRequest(_httpClient, ServerUrl, requestBytes, contentType: "text/plain"))
             {
                 _logger.LogInformation("HttpResponse received from CA: HttpStatus={HttpStatus}", (int)httpResponseMessage.StatusCode);
 
@@ -312,7 +311,7 @@ namespace RAConnection
             _logger.LogInformation("Sending request on {ClientType}: url={Url}, contentLength={ContentLength}",
                 _clientType, ServerUrl, requestBytes.Length);
 
-            using (HttpResponseMessage httpResponseMessage = await RACommunication.PostRequest(_httpClient, ServerUrl, requestBytes, mediaTypeName: "text/plain"))
+            using (HttpResponseMessage httpResponseMessage = await RACommunication.PostRequest(_httpClient, ServerUrl, requestBytes, contentType: "text/plain"))
             { 
                 // saveToCache runs after the response arrives, whatever the HTTP status, and is
                 // skipped when null. It gets the UTF-8 bytes of the PKCS#7 that was sent, cached
@@ -366,7 +365,7 @@ namespace RAConnection
             _logger.LogInformation("Sending request on CA: url={CaUrl}, subtype={Subtype}, contentLength={ContentLength}",
                 ServerUrl, subtype, requestBytes.Length);
 
-            using (HttpResponseMessage httpResponseMessage = await RACommunication.PostRequest(_httpClient, ServerUrl, requestBytes, mediaTypeName: "application/xml"))
+            using (HttpResponseMessage httpResponseMessage = await RACommunication.PostRequest(_httpClient, ServerUrl, requestBytes, contentType: "application/xml"))
             {
                 _logger.LogInformation("HttpResponse received from CA: HttpStatus={HttpStatus}", (int)httpResponseMessage.StatusCode);
 

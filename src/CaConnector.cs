@@ -1,4 +1,5 @@
 using Microsoft.Extensions.Logging;
+using Microsoft.Extensions.Logging.Abstractions;
 using RAConnection.Abstraction;
 using RAConnection.Abstraction.Cache;
 using RAConnection.CA.Builders;
@@ -39,6 +40,17 @@ namespace RAConnection
 		/// </summary>
 		public const string GETCERT_STATE_REJECTED = "rejected", GETCERT_STATE_CERTISSUED = "certissued", GETCERT_STATE_INPROCESS = "inprocess";
 
+		/// <summary>
+		/// Any cache may be null: a null request cache stores nothing, and a null prov cert cache
+		/// downloads anew each time.
+		/// </summary>
+		public CaConnector(HttpClient httpClient, ILoggerFactory loggerFactory, string clientName, IGetReqIdCache getReqIdCache, IGetCertCache getCertCache, IGetProvCertCache getProvCertCache)
+			: base((loggerFactory ?? NullLoggerFactory.Instance).CreateLogger<CaConnector>(), httpClient, "CA", clientName, getReqIdCache ?? NullGetReqIdCache.Shared, getCertCache ?? NullGetCertCache.Shared)
+		{
+			_log = (ILogger<CaConnector>)_logger;
+			_getProvCertCache = getProvCertCache;
+		}
+
 		public IGetProvCertCache GetProvCertCache { get => _getProvCertCache; }
 		public IGetReqIdCache GetReqIdCache { get => _getReqIdCache; }
 		public IGetCertCache GetCertCache { get => _getCertCache; }
@@ -67,14 +79,15 @@ namespace RAConnection
 				CheckServerUrl();
 				// The cache is keyed by server URL, so each CA keeps its own copy. A null, empty
 				// or whitespace entry counts as a miss.
-				var xmlResp = await _getProvCertCache.TryGetFromCacheAsync(ServerUrl);
+				var xmlResp = _getProvCertCache == null ? null : await _getProvCertCache.TryGetFromCacheAsync(ServerUrl);
 
 				if (string.IsNullOrWhiteSpace(xmlResp))
 				{
 					// If the download throws, nothing is added to the cache, and the next call
 					// tries online again.
 					xmlResp = await GetProvCertOnlineAsync(ServerUrl, AnswerLanguage);
-					await _getProvCertCache.AddToCacheAsync(ServerUrl, xmlResp);
+					if (_getProvCertCache != null)
+						await _getProvCertCache.AddToCacheAsync(ServerUrl, xmlResp);
 				}
 
 				// Cached and fresh answers go through the same deserialisation, so a cached answer
@@ -107,8 +120,8 @@ namespace RAConnection
 			var request = new RequestBuilder<HeaderObject, EmptyBody>().SetProductName("Certification Authority").SetProductVersion("9.0")
 										.SetHeader(header).SetBody(body).Build();
 
-			// Sent without the checksumCheck flag, unlike most calls in this class.
-			return await SendOnCaAsync(request, HeaderObject.CASubTypes.getprovcert);
+			// Sent unsigned, unlike most calls in this class.
+			return await SendOnCaAsync(request, HeaderObject.CASubTypes.getprovcert, false);
 		}
 
 		public async Task CancelReqAsync(string requestId)
@@ -132,7 +145,7 @@ namespace RAConnection
 				var request = new RequestBuilder<HeaderObject, CancelReqBody>().SetBody(body).SetHeader(header).SetProductName("Certification Authority").SetProductVersion("7.06").Build();
 
 				//call server
-				XMLUtils.PreParse(await SendOnCaAsync(request, HeaderObject.CASubTypes.cancelreq, checkSumCheck: true));
+				XMLUtils.PreParse(await SendOnCaAsync(request, HeaderObject.CASubTypes.cancelreq, true));
 			}
 			catch (Exception ex)
 			{
@@ -157,7 +170,7 @@ namespace RAConnection
 				var request = new RequestBuilder<HeaderObject, GetCertReqBody>().SetBody(body).SetHeader(header).SetProductName("Certification Authority").SetProductVersion("9.0").Build();
 
 				//call ca
-				var respObject = XMLUtils.DeserializeXml<GetCertRespBody>(await SendOnCaAsync(request, HeaderObject.CASubTypes.getcert, checkSumCheck: true));
+				var respObject = XMLUtils.DeserializeXml<GetCertRespBody>(await SendOnCaAsync(request, HeaderObject.CASubTypes.getcert, true));
 				// Null-conditional access means a null response or null ReqInfo leaves the cache
 				// untouched. Only the two final states remove the entry.
 				if (respObject?.ReqInfo?.State == GETCERT_STATE_CERTISSUED || respObject?.ReqInfo?.State == GETCERT_STATE_REJECTED)
@@ -234,7 +247,7 @@ namespace RAConnection
 				var request = new RequestBuilder<HeaderObject, EmptyBody>().SetBody(body).SetHeader(header).SetProductName("Certification Authority").SetProductVersion("7.06").Build();
 
 				//call ca
-				return XMLUtils.DeserializeXml<GetReqIdResp>(await SendOnCaAsync(request, HeaderObject.CASubTypes.getreqid, checkSumCheck: true));
+				return XMLUtils.DeserializeXml<GetReqIdResp>(await SendOnCaAsync(request, HeaderObject.CASubTypes.getreqid, true));
 			}
 			catch (Exception ex)
 			{
@@ -263,7 +276,7 @@ namespace RAConnection
 				//set request
 				var request = new RequestBuilder<HeaderObject, GetSaveReqReq>().SetBody(body).SetHeader(header).SetProductName("Certification Authority").SetProductVersion("7.8").Build();
 
-				return XMLUtils.DeserializeXml<GetSaveReqResp>(await SendOnCaAsync(request, HeaderObject.CASubTypes.getsavereq, checkSumCheck: true));
+				return XMLUtils.DeserializeXml<GetSaveReqResp>(await SendOnCaAsync(request, HeaderObject.CASubTypes.getsavereq, true));
 			}
 			catch (Exception ex)
 			{
@@ -339,7 +352,7 @@ namespace RAConnection
 				var request = new RequestBuilder<HeaderObject, RevokeCertReq>().SetBody(body).SetHeader(header).SetProductName("Certification Authority").SetProductVersion("9.19.01").Build();
 
 				//call ca
-				XMLUtils.PreParse(await SendOnCaAsync(request, HeaderObject.CASubTypes.revokecert, checkSumCheck: true));
+				XMLUtils.PreParse(await SendOnCaAsync(request, HeaderObject.CASubTypes.revokecert, true));
 			}
 			catch (Exception ex)
 			{
@@ -354,8 +367,8 @@ namespace RAConnection
 			{
 				_log.LogInformation($"TestConAsync...");
 
-				// Only the server URL is checked before testing the connection. The response is
-				// read without the checksumCheck flag.
+				// Only the server URL is checked before testing the connection. The request is
+				// sent unsigned.
 				CheckServerUrl();
 				
 				_log.LogInformation($"Creating xml communication file");
@@ -366,7 +379,7 @@ namespace RAConnection
 				var request = new RequestBuilder<HeaderObject, TestConReq>().SetBody(body).SetHeader(header).SetProductName("Certification Authority").SetProductVersion("7.06").Build();
 
 				//call ca
-				return XMLUtils.DeserializeXml<TestConResp>(await SendOnCaAsync(request, HeaderObject.CASubTypes.testcon));
+				return XMLUtils.DeserializeXml<TestConResp>(await SendOnCaAsync(request, HeaderObject.CASubTypes.testcon, false));
 			}
 			catch (Exception ex)
 			{
@@ -398,7 +411,7 @@ namespace RAConnection
 							.SetProductVersion("9.20.0").Build();
 
 				//call ca
-				return XMLUtils.DeserializeXml<GetUserCertsResp>(await SendOnCaAsync(request, HeaderObject.CASubTypes.getusercerts, checkSumCheck: true));
+				return XMLUtils.DeserializeXml<GetUserCertsResp>(await SendOnCaAsync(request, HeaderObject.CASubTypes.getusercerts, true));
 			}
 			catch (Exception ex)
 			{

@@ -1,4 +1,5 @@
 using Microsoft.Extensions.Logging;
+using Microsoft.Extensions.Logging.Abstractions;
 using RAConnection.Common;
 using RAConnection.Common.Builders;
 using System;
@@ -21,10 +22,9 @@ using RAConnection.DORRAVIA.GetMandateConfiguration;
 using RAConnection.Abstraction;
 using RAConnection.DORRAVIA.GetRaOperatorInfo;
 using System.Reflection;
-using BadRequestException = RAConnection.Exceptions.BadRequestException;
 using RAConnection.Abstraction.Cache;
 using RAConnection.DORRAVIA.GetDocument;
-using static RAConnection.DORRAVIA.EPaper.Ext;
+using static RAConnection.DORRAVIA.GetDocument.Ext;
 using RAConnection.Exceptions;
 using RAConnection.DORRAVIA.EPaper;
 using RAConnection.DORRAVIA.GetPayParents;
@@ -35,6 +35,16 @@ namespace RAConnection
     {
         private readonly ILogger<DorraviaConnector> _log;
         private readonly IPkcs7Cache _pkcs7FileCache;
+
+        /// <summary>
+        /// Without a cache every signed request is signed anew.
+        /// </summary>
+        public DorraviaConnector(ILoggerFactory loggerFactory, string clientName, HttpClient httpClient)
+            : base((loggerFactory ?? NullLoggerFactory.Instance).CreateLogger<DorraviaConnector>(), httpClient, "DORRAVIA", clientName)
+        {
+            _log = (ILogger<DorraviaConnector>)_logger;
+            _pkcs7FileCache = NullPkcs7FileCache.Shared;
+        }
 
         public DorraviaConnector(ILoggerFactory loggerFactory, string clientName, HttpClient httpClient, IPkcs7Cache pkcs7FileCache) : this(loggerFactory, clientName, httpClient)
         {
@@ -73,7 +83,7 @@ namespace RAConnection
                     .SetProductName("Billing Certification Authority")
                     .SetProductVersion("5.13")
                     .Build();
-                var response = await SendOnDorraviaAsync(request, DorraviaSubTypes.BelongsCertificateOperator);
+                var response = await SendOnDorraviaAsync(request, DorraviaSubTypes.BelongsCertificateOperator, true);
 
                 // No body is returned, so PreParse is the only processing of the response content;
                 // an exception from it fails the call.
@@ -115,7 +125,7 @@ namespace RAConnection
                     .SetProductVersion("4.02")
                     .Build();
                 // Sending the file
-                var response = await SendOnDorraviaAsync(request, DorraviaSubTypes.ControlOperator);
+                var response = await SendOnDorraviaAsync(request, DorraviaSubTypes.ControlOperator, true);
 
                 // As with BelongCertificateOperatorAsync, PreParse is the only processing of the
                 // response.
@@ -187,7 +197,7 @@ namespace RAConnection
                     .SetProductVersion("5.11")
                     .Build();
                 // Sending the file
-                var response = await SendOnDorraviaAsync(request, DorraviaSubTypes.GetPayParents);
+                var response = await SendOnDorraviaAsync(request, DorraviaSubTypes.GetPayParents, true);
                 var responseString = DeserializeXml<GetPayParentsResp>(response);
 
                 return responseString;
@@ -224,7 +234,7 @@ namespace RAConnection
                     .SetProductVersion("5.06")
                     .Build();
                 // Sending the file
-                var response = await SendOnDorraviaAsync(request, DorraviaSubTypes.GetQSCD);
+                var response = await SendOnDorraviaAsync(request, DorraviaSubTypes.GetQSCD, true);
 
                 // Returning result xml file if response is not null
                 return DeserializeXml<GetQscdResp>(response);
@@ -311,7 +321,7 @@ namespace RAConnection
                     .SetProductVersion("5.14")
                     .Build();
                 // Sending the file
-                var response = await SendOnDorraviaAsync(request, DorraviaSubTypes.GetCertHolderData);
+                var response = await SendOnDorraviaAsync(request, DorraviaSubTypes.GetCertHolderData, true);
 
                 return DeserializeXml<GetCertHolderResp>(response);
             }
@@ -348,7 +358,7 @@ namespace RAConnection
                     .SetProductVersion("5.00")
                     .Build();
                 // Sending the file
-                var response = await SendOnDorraviaAsync(request, DorraviaSubTypes.GetProtocol);
+                var response = await SendOnDorraviaAsync(request, DorraviaSubTypes.GetProtocol, true);
 
                 return DeserializeXml<GetProtocolResp>(response);
             }
@@ -382,7 +392,7 @@ namespace RAConnection
                     .SetProductVersion("5.07")
                     .Build();
                 // Sending the file
-                var response = await SendOnDorraviaAsync(request, DorraviaSubTypes.GetConsignmentStock);
+                var response = await SendOnDorraviaAsync(request, DorraviaSubTypes.GetConsignmentStock, true);
 
                 // Returning result xml file if response is not null
                 return DeserializeXml<GetConsignmentStockResp>(response);
@@ -416,7 +426,7 @@ namespace RAConnection
                     .SetProductVersion("5.07")
                     .Build();
                 // Sending the file
-                var response = await SendOnDorraviaAsync(request, DorraviaSubTypes.PutSaleHardware);
+                var response = await SendOnDorraviaAsync(request, DorraviaSubTypes.PutSaleHardware, true);
 
                 // Returning result xml file if response is not null
                 var result = DeserializeXml<PutSaleHardwareResp>(response);
@@ -452,7 +462,7 @@ namespace RAConnection
                     .SetProductVersion("5.12")
                     .Build();
                 // Sending the file
-                var response = await SendOnDorraviaAsync(request, DorraviaSubTypes.GetHardwareProofOfPayment);
+                var response = await SendOnDorraviaAsync(request, DorraviaSubTypes.GetHardwareProofOfPayment, true);
 
                 // Returning result xml file if response is not null
                 return DeserializeXml<GetHardwareProofOfPaymentResp>(response);
@@ -687,7 +697,7 @@ namespace RAConnection
                     .SetProductName("Billing Certification Authority")
                     .SetProductVersion("5.13")
                     .Build();
-                var response = await SendOnDorraviaAsync(request, DorraviaSubTypes.ePaperGetQrCode);
+                var response = await SendOnDorraviaAsync(request, DorraviaSubTypes.ePaperGetQrCode, true);
                 // The QR response is read with the same CreateTransactionResp shape; only Qr is
                 // used and the transaction id is ignored. This call does not use the cache.
                 var resp = DeserializeXml<CreateTransactionResp>(response);
@@ -739,12 +749,12 @@ namespace RAConnection
                 var cacheKey = "RAConnection.DorraviaConnector.GetRaOperatorInfoAsync_" + serverUrlSafe;
                 _log.LogDebug("Cache key: {CacheKey}", cacheKey);
 
-                // This is the only call here that passes zip: false. The read callback takes only
-                // Item2 of the cache's result tuple.
+                // This is the only call here that signs without the RA ID. The read callback takes
+                // only Item2 of the cache's result tuple.
                 var responseStream = await SendWithCacheCallbacks(request, true,
                     async () => { return (await _pkcs7FileCache.TryGetAsync(cacheKey)).Item2; },
                     async (byte[] pkcs7) => { await _pkcs7FileCache.AddAsync(cacheKey, pkcs7); },
-                    zip: false);
+                    addRaId: false);
                 string response = Encoding.UTF8.GetString(responseStream);
                 return DeserializeXml<GetOperatorResp>(response);
             }
@@ -788,10 +798,7 @@ namespace RAConnection
                     .Build();
 
                 // Odeslani requestu
-                var response = await SendOnDorraviaAsync(request, 
-                    subtypeName: DorraviaSubTypes.DataForRa,
-                    verifySignatures: false
-                    );
+                var response = await SendOnDorraviaAsync(request, DorraviaSubTypes.DataForRa, true);
                 // Unlike most calls here, PreParse runs on the response before deserialization.
                 XMLUtils.PreParse(response);
                 return XMLUtils.DeserializeXml<DataForRaResp>(response);
@@ -836,7 +843,7 @@ namespace RAConnection
                     .Build();
                 // Sending the file
                 _log.LogInformation("Sending request");
-                var response = await SendOnDorraviaAsync(request, DorraviaSubTypes.GetDocument);
+                var response = await SendOnDorraviaAsync(request, DorraviaSubTypes.GetDocument, true);
 
                 // The XML is read into a separate deserialization type and converted, so the
                 // public response type need not match the XML shape.
@@ -870,7 +877,7 @@ namespace RAConnection
                     .SetProductVersion("5.06")
                     .Build();
                 // Sending the file
-                var response = await SendOnDorraviaAsync(request, DorraviaSubTypes.GetMandateConfigurationByRa);
+                var response = await SendOnDorraviaAsync(request, DorraviaSubTypes.GetMandateConfigurationByRa, true);
 
                 // Returning result xml file if response is not null
                 return XMLUtils.DeserializeXml<GetMandateConfigurationResp>(response);

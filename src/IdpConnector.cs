@@ -1,4 +1,5 @@
 using Microsoft.Extensions.Logging;
+using Microsoft.Extensions.Logging.Abstractions;
 using RAConnection.Abstraction;
 using RAConnection.Common;
 using RAConnection.Common.Builders;
@@ -16,6 +17,11 @@ namespace RAConnection
 		/// Chains to the constructor that also takes a connector name, here "IdP".
 		/// </summary>
 		public IdpConnector(ILoggerFactory loggerFactory, HttpClient httpClient, string clientName) : this(loggerFactory, httpClient, "IdP", clientName)
+		{
+		}
+
+		protected IdpConnector(ILoggerFactory loggerFactory, HttpClient httpClient, string clientType, string clientName)
+			: base((loggerFactory ?? NullLoggerFactory.Instance).CreateLogger<IdpConnector>(), httpClient, clientType, clientName)
 		{
 		}
 
@@ -42,7 +48,7 @@ namespace RAConnection
 			// propagate without being logged here.
 			try
 			{
-				ParseResponse(await SendGeneralAsync(request, ""));
+				ParseResponse(await SendGeneralAsync(request, "", true));
 			}
 			catch (Exception ex)
 			{

@@ -5,11 +5,13 @@ using RAConnection.RaInfo.ConfirmReadMessage;
 using RAConnection.RaInfo.GetHistory;
 using RAConnection.RaInfo.GetUnreadMessage;
 using RAConnection.RaInfo.Builders;
+using System.Net.Http;
 using System.Threading.Tasks;
 using System;
 using RAConnection.XML.CA;
 using System.Diagnostics.CodeAnalysis;
 using Microsoft.Extensions.Logging;
+using Microsoft.Extensions.Logging.Abstractions;
 
 namespace RAConnection
 {
@@ -20,6 +22,13 @@ namespace RAConnection
     public class RaInfoConnector : BaseConnector, IRaInfoConnector
     {
         private readonly ILogger<RaInfoConnector> _log;
+
+        /// <param name="clientName">Max 15 chars long</param>
+        public RaInfoConnector(ILoggerFactory loggerFactory, string clientName, HttpClient httpClient)
+            : base((loggerFactory ?? NullLoggerFactory.Instance).CreateLogger<RaInfoConnector>(), httpClient, "RAINFO", clientName)
+        {
+            _log = (ILogger<RaInfoConnector>)_logger;
+        }
 
         /// <summary>
         /// Only the server URL is checked before sending. The last argument to SendOnRaInfoAsync is

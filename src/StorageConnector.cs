@@ -1,4 +1,5 @@
 using Microsoft.Extensions.Logging;
+using Microsoft.Extensions.Logging.Abstractions;
 using RAConnection.Abstraction;
 using RAConnection.Common;
 using RAConnection.Common.Builders;
@@ -6,6 +7,7 @@ using RAConnection.Storage.PutCertificateAgreement;
 using RAConnection.Storage.PutCertificateRequest;
 using RAConnection.XML.CA;
 using System;
+using System.Net.Http;
 using System.Threading.Tasks;
 
 namespace RAConnection
@@ -17,6 +19,13 @@ namespace RAConnection
     public class StorageConnector : BaseConnector, IStorageConnector
     {
         private readonly ILogger<StorageConnector> _log;
+
+        /// <param name="clientName">Max 15 chars long</param>
+        public StorageConnector(ILoggerFactory loggerFactory, string clientName, HttpClient httpClient)
+            : base((loggerFactory ?? NullLoggerFactory.Instance).CreateLogger<StorageConnector>(), httpClient, "STORAGE", clientName)
+        {
+            _log = (ILogger<StorageConnector>)_logger;
+        }
 
         /// <summary>
         /// The request goes out with false as the last argument to SendOnStorageAsync, while the

@@ -16,6 +16,15 @@ namespace RAConnection.Common
         GetQscdId,
         GetPayParents,
         GetCertHolderData,
-        GetProtocol
+        GetProtocol,
+        PutSaleHardware,
+        GetHardwareProofOfPayment,
+        GetProofOfPayment,
+        ePaperCreateTransaction,
+        ePaperGetTransaction,
+        ePaperGetQrCode,
+        GetOperator,
+        DataForRa,
+        GetDocument
     }
 }

@@ -1,5 +1,4 @@
 using System.Xml.Serialization;
-using RAConnection.XML.CA.Responses;
 using RAConnection.XML.CA;
 using RAConnection.IdP.Identification;
 

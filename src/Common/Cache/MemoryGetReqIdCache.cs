@@ -1,5 +1,4 @@
 using RAConnection.Abstraction.Cache;
-using RAConnection.DorraviaService.GetReqId;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 

@@ -1,0 +1,10 @@
+namespace RAConnection.Common
+{
+    /// <summary>
+    /// Request subtypes for identity provider calls.
+    /// </summary>
+    public enum IdpSubTypes
+    {
+        Identification
+    }
+}

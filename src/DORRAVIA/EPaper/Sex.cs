@@ -1,0 +1,8 @@
+namespace RAConnection.DORRAVIA.EPaper
+{
+    public enum Sex
+    {
+        M,
+        F
+    }
+}
