@@ -38,9 +38,9 @@ namespace RAConnection.DORRAVIA.GetDataForRa
                 switch (UseConsignmentStockStringValue)
                 {
                     case "0":
-                        return true;
-                    case "1":
                         return false;
+                    case "1":
+                        return true;
                     default:
                         throw new InvalidDataException("The UseConsignmentStock value is neither 0 nor 1");
                 }
