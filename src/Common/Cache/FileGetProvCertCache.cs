@@ -27,8 +27,8 @@ namespace RAConnection.Common.Cache
             _cacheDirectoryName = cacheDirectoryName;
             
             // Supplement the directory separator
-            if (!_cacheDirectoryName.EndsWith("\\"))
-                _cacheDirectoryName += "\\";
+            if (!_cacheDirectoryName.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                _cacheDirectoryName += Path.DirectorySeparatorChar;
 
             // An extension given without a dot, such as xml, becomes .xml.
             _fileExtension = fileExtension;
