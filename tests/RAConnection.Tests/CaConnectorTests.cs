@@ -36,13 +36,13 @@ public sealed class CaConnectorTests(StandInFixture f) : IClassFixture<StandInFi
 
     static GetCertReqBody ById(string id) => new GetCertReqBodyBuilder().SetReqId(id).Build();
 
-    static PutReqReq Request(string id, string name, string surname, string password = "heslo")
+    internal static PutReqReq Request(string id, string name, string surname, string password = "heslo", string payParent = "PP-7")
     {
         var address = new AddressBuilder().SetStret("Dlouhá").SetStreetNumber("12").SetCity("Brno").SetZipCode("60200").SetCountry("CZ").Build();
         return new PutReqReqBuilder()
             .SetKeyAndRequestData(new KeyAndRequestDataBuilder().SetRequest(Pkcs10($"CN={name} {surname}"), true).SetReqID(id).SetQscd(QscdValue.NotInCard).Build())
             .SetCertProps(new PutReqCertPropsBuilder().SetCertChallengePassword(password).SetCertType("QCA").SetMpsvik(false).Build())
-            .SetBillingData(new BillingDataBuilder().SetPayParentId("PP-7").SetPaymentType(BillingDataPaymentType.invoice).Build())
+            .SetBillingData(new BillingDataBuilder().SetPayParentId(payParent).SetPaymentType(BillingDataPaymentType.invoice).Build())
             .SetUserData(new PutReqUserDataBuilder().SetName(name).SetSurname(surname).SetAddress(address).SetDocument("op", "123456", "CZ").SetLanguage("cs")
                 .SetCompany(new CompanyBuilder().SetName("Firma s.r.o.").SetAddress(address).SetIC("12345678").Build()).Build())
             .Build();

@@ -2,13 +2,16 @@ using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using RAConnection.Abstraction.Cache;
+using RAConnection.CA.Builders;
 using RAConnection.CA.PutReq;
 using RAConnection.Common;
 using RAConnection.Common.Cache;
 using RAConnection.DORRAVIA;
 using RAConnection.DORRAVIA.Builders;
+using RAConnection.DORRAVIA.BelongsCertificateOperator;
 using RAConnection.DORRAVIA.EPaper;
 using RAConnection.DORRAVIA.GetDocument;
+using RAConnection.DORRAVIA.GetProofOfPayment;
 using RAConnection.DORRAVIA.GetProtocol;
 using RAConnection.Exceptions;
 using StandIn;
@@ -29,6 +32,57 @@ public class DorraviaConnectorTests(StandInFixture f) : IClassFixture<StandInFix
     {
         if (Directory.Exists(_cacheRoot))
             Directory.Delete(_cacheRoot, true);
+    }
+
+    /// <summary>A request of pay parent 101 that the CA channel stored and issued a certificate for.</summary>
+    async Task<(string ReqId, string Sn, string Akid)> IssueAsync(string surname)
+    {
+        var ca = f.Configure(new CaConnector(f.Http, null, "desk", null, null, null));
+        var id = (await ca.GetReqIdAsync()).ReqId;
+        await ca.PutReqAsync(CaConnectorTests.Request(id, "Jan", surname, payParent: "101"));
+        var cert = X509Certificate2.CreateFromPem((await ca.GetCertificateAsync(new GetCertReqBodyBuilder().SetReqId(id).Build())).Certificate.Pem);
+        var akid = cert.Extensions.OfType<X509AuthorityKeyIdentifierExtension>().Single().KeyIdentifier.Value;
+        return (id, new System.Numerics.BigInteger(cert.GetSerialNumber(), isUnsigned: true).ToString(), Convert.ToHexString(akid.Span));
+    }
+
+    [Fact]
+    public async Task BelongCertificateOperator_IsOkOnlyForACertificateTheCaIssued()
+    {
+        var (_, sn, akid) = await IssueAsync("Patřičný");
+        BelongsCertOperatorReq Req(string serial) => new BelongsCertOperatorReqBuilder().SetSn(serial).SetAkid(akid).SetRaId(StandInFixture.RaCode.ToString()).Build();
+
+        await Connector().BelongCertificateOperatorAsync(Req(sn));
+
+        Assert.Equal("404", (await Assert.ThrowsAsync<CAServerException>(() => Connector().BelongCertificateOperatorAsync(Req("424242")))).Code);
+        Assert.Equal("RaId is required", Assert.Throws<RaReqBadDataEx>(new BelongsCertOperatorReqBuilder().SetSn(sn).SetAkid(akid).Build).Message);
+    }
+
+    [Fact]
+    public async Task GetCertHolder_FindsTheHolderByTheDocumentOfAStoredRequest()
+    {
+        await IssueAsync("Držitel");
+
+        var resp = await Connector().GetCertHolderAsync(new GetCertHolderReqBuilder().SetDocument("op", "cz", "123456").Build());
+
+        Assert.Contains(resp.CertHolders, h => (h.Name, h.Surname, h.Address.City) == ("Jan", "Držitel", "Brno"));
+        Assert.Equal("404", (await Assert.ThrowsAsync<CAServerException>(() =>
+            Connector().GetCertHolderAsync(new GetCertHolderReqBuilder().SetDocument("OP", "CZ", "000000").Build()))).Code);
+    }
+
+    [Fact]
+    public async Task GetProofOfPayment_PriceOfTheStoredRequest_UnpaidUntilRecorded_ByRequestOrByCertificate()
+    {
+        var (id, sn, akid) = await IssueAsync("Platící");
+        var connector = Connector(NewCache());
+
+        var unpaid = await connector.GetProofOfPaymentAsync(id, ReqDb.Q);
+        Assert.Equal(("450.00", "544.50", true), (unpaid.Price.WithoutVatPrice, unpaid.Price.WithVatPrice, unpaid.ShouldHaveProof));
+        Assert.Null(unpaid.Proof);
+
+        f.Server.RecordPayment(id);
+        var paid = await connector.GetProofOfPaymentAsync(sn, akid);
+        Assert.Equal(ProofOfPaymentType.pdf, paid.Proof.Type);
+        Assert.Contains($"Proof of payment {id}", Encoding.UTF8.GetString(paid.Proof.Data));
     }
 
     [Fact]
@@ -196,8 +250,9 @@ public class DorraviaConnectorTests(StandInFixture f) : IClassFixture<StandInFix
     [Fact]
     public async Task GetDataForRa_GivesTheRasIssuedCertTypesAndConsignmentStockUse()
     {
+        await IssueAsync("Vydaný");
         var resp = await Connector().GetDataForRaAsync();
-        Assert.Empty(resp.IssuedCertTypes);
+        Assert.Equal(["QCA"], resp.IssuedCertTypes);
         Assert.Empty(resp.DenyCardForOperatorLoginPrefixes);
         Assert.True(resp.UseConsignmentStock);
     }
