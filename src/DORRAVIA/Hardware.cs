@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Xml;
 
 namespace RAConnection.DORRAVIA
@@ -10,6 +11,16 @@ namespace RAConnection.DORRAVIA
     /// </summary>
     public class Hardware
     {
+        /// <summary>
+        /// Decimal comma with a space as thousands separator, so "1 234,50" parses to 1234.50
+        /// independent of the current culture.
+        /// </summary>
+        private static readonly NumberFormatInfo PriceFormat = new NumberFormatInfo
+        {
+            NumberDecimalSeparator = ",",
+            NumberGroupSeparator = " "
+        };
+
         public Hardware(){
             HardwareMandatoryIds = new List<string>();
         }
@@ -63,14 +74,14 @@ namespace RAConnection.DORRAVIA
             retVal.IsWithoutVat = node.Attributes?.GetNamedItem("withoutVat")?.Value == "1" ? true : false;
             var priceWithvatStr = node.Attributes?.GetNamedItem("priceWithVat")?.Value.Replace('.', ',');
             // A missing or unparsable price leaves the property at zero.
-            if (!string.IsNullOrWhiteSpace(priceWithvatStr) && decimal.TryParse(priceWithvatStr, out _))
+            if (!string.IsNullOrWhiteSpace(priceWithvatStr) && decimal.TryParse(priceWithvatStr, NumberStyles.Number, PriceFormat, out _))
             {
-                retVal.PriceWithVat = decimal.Parse(priceWithvatStr);
+                retVal.PriceWithVat = decimal.Parse(priceWithvatStr, NumberStyles.Number, PriceFormat);
             }
             var priceWithoutvatStr = node.Attributes?.GetNamedItem("priceWithoutVat")?.Value.Replace('.', ',');
-            if (!string.IsNullOrWhiteSpace(priceWithoutvatStr) && decimal.TryParse(priceWithoutvatStr, out _))
+            if (!string.IsNullOrWhiteSpace(priceWithoutvatStr) && decimal.TryParse(priceWithoutvatStr, NumberStyles.Number, PriceFormat, out _))
             {
-                retVal.PriceWithoutVat = decimal.Parse(priceWithoutvatStr);
+                retVal.PriceWithoutVat = decimal.Parse(priceWithoutvatStr, NumberStyles.Number, PriceFormat);
             }
             retVal.Currency = node.Attributes?.GetNamedItem("currency")?.Value;
             retVal.CurrencySign = node.Attributes?.GetNamedItem("currencySign")?.Value;

@@ -49,7 +49,7 @@ public sealed partial class StandInServer
         });
         Serve("racom", "getcert", true, call =>
         {
-            var r = Find(call.Required("ReqID"));
+            var r = ByIdentifier(call);
             if (r.Cancelled)
                 return new[] { ReqIdElement(r, "rejected"), new XElement("ReqRejectReason", new XElement("CA", new XAttribute("code", "cancelled"), $"Request {r.ReqId} was cancelled")) };
             if (r.Body == null)
@@ -122,6 +122,18 @@ public sealed partial class StandInServer
 
     CaRequest Find(string reqId) =>
         CaRequests.TryGetValue(reqId, out var r) ? r : throw new StandInError("404", $"Unknown request id {reqId}", reqId);
+
+    /// <summary>getcert: the request by whichever identifier was sent, ReqID, CertSN or the SHA-1 key digest of its certificate.</summary>
+    CaRequest ByIdentifier(Call call)
+    {
+        if (!string.IsNullOrWhiteSpace((string)call.Body?.Element("ReqID")))
+            return Find(call.Required("ReqID"));
+        if ((string)call.Body?.Element("CertSN") is { Length: > 0 } sn)
+            return BySerial(sn) ?? throw new StandInError("404", $"No certificate with serial number {sn}", sn);
+        var digest = call.Required("KeyDigest");
+        return CaRequests.Values.FirstOrDefault(r => r.Certificate != null && string.Equals(KeyDigestOf(r.Certificate, HashAlgorithmName.SHA1), digest, StringComparison.OrdinalIgnoreCase))
+            ?? throw new StandInError("404", $"No certificate with key digest {digest}", digest);
+    }
 
     CaRequest BySerial(string sn) => CaRequests.Values.FirstOrDefault(r => r.Certificate != null && SerialOf(r.Certificate) == sn);
 

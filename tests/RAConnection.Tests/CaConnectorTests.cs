@@ -152,6 +152,7 @@ public sealed class CaConnectorTests(StandInFixture f) : IClassFixture<StandInFi
         Assert.Contains(cert.Extensions, e => e is X509AuthorityKeyIdentifierExtension);
         Assert.Equal(("QCA", "PP-7"), (resp.Certificate.BillingType, resp.Certificate.PayParentID));
         Assert.Equal($"Certificate {Sn(cert)} issued to CN=Jan Šťastný", resp.ReqMessage.Message); // Windows-1250 answer
+        Assert.Equal(resp.Certificate.Pem, (await ca.GetCertificateAsync(new GetCertReqBodyBuilder().SetCertSN(Sn(cert)).Build())).Certificate.Pem);
     }
 
     [Fact]

@@ -1,6 +1,8 @@
+using System.Globalization;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
+using System.Xml;
 using RAConnection.Abstraction.Cache;
 using RAConnection.CA.Builders;
 using RAConnection.CA.PutReq;
@@ -160,6 +162,24 @@ public class DorraviaConnectorTests(StandInFixture f) : IClassFixture<StandInFix
     }
 
     [Fact]
+    public void Hardware_PricesWithDecimalPointAndSpaceGroups_ParseTheSameInEveryCulture()
+    {
+        var saved = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("en-US");
+        try
+        {
+            var node = new XmlDocument();
+            node.LoadXml("<Hardware id=\"9\" priceWithVat=\"1 210.50\" priceWithoutVat=\"12.50\" count=\"3\"/>");
+            var hardware = Hardware.ParseFromXMlNode(node.DocumentElement);
+            Assert.Equal((1210.50m, 12.50m, 3), (hardware.PriceWithVat, hardware.PriceWithoutVat, hardware.Count));
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = saved;
+        }
+    }
+
+    [Fact]
     public async Task HardwareSale_TakesFromConsignmentStock_AndIsProvedPaidOnlyOnceRecorded()
     {
         var connector = Connector();
@@ -188,6 +208,8 @@ public class DorraviaConnectorTests(StandInFixture f) : IClassFixture<StandInFix
         Assert.Equal("pdf", paid.Proof.Type);
         Assert.StartsWith("%PDF", Encoding.UTF8.GetString(Convert.FromBase64String(paid.Proof.Base64EncodedPdf)));
 
+        Assert.Equal("PaymentType is required", Assert.Throws<ArgumentException>(new PutSaleHWReqBuilder().SetAddSaleHardware(new() { id = "7" })
+            .SetPayParentID("101").SetBuyerData(buyer).Build).Message);
         Assert.Equal("Address is required", Assert.Throws<RaReqBadDataEx>(new FirmBuilder().SetName("Novák s.r.o.").Build).Message);
         Assert.Throws<RaReqBadDataEx>(new GetHardwareProofOfPaymentReqBuilder().Build);
     }

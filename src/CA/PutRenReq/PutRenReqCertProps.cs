@@ -22,7 +22,7 @@ namespace RAConnection.CA.PutRenReq
 			get => DateTime.TryParse(RenewalDateString, out var date) ? date : (DateTime?)null;
 			// Setting null clears the string, and ShouldSerializeRenewalDateString then leaves the
 			// element out.
-			set => RenewalDateString = value?.ToString("yyyy-MM-ddTHH:mm:ssZ");
+			set => RenewalDateString = value?.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ssZ");
 		}
 
 		/// <summary>

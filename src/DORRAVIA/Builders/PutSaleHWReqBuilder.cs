@@ -9,7 +9,7 @@ namespace RAConnection.DORRAVIA.Builders
 	{
 		private List<HardwareObject> _saleHardware;
 		private string _payParentID;
-		private BillingDataPaymentType _paymentType;
+		private BillingDataPaymentType? _paymentType;
 		private DORRAVIA.PutSaleHardware.BuyerDataObject _buyerData;
 		
 		public DORRAVIA.PutSaleHardware.PutSaleHardwareReq Build()
@@ -24,7 +24,7 @@ namespace RAConnection.DORRAVIA.Builders
 			{
 				SaleHardware = _saleHardware,
 				PayParentID = _payParentID,
-				PaymentType = _paymentType,
+				PaymentType = _paymentType.Value,
 				BuyerData = _buyerData
 			};
 		}
