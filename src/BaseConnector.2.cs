@@ -48,9 +48,24 @@ namespace RAConnection
         #nullable disable
         public string ServerUrl { get; set; }
         #nullable enable
-        public IOperatorSigner? OperatorSigner { get; set; }
+        /// <summary>
+        /// Changing the operator or the RA code drops the cached signed getreqid and getcert
+        /// requests at the next signed send, since they were signed for the previous one.
+        /// </summary>
+        public IOperatorSigner? OperatorSigner
+        {
+            get => _operatorSigner;
+            set { _requestCacheStale |= _operatorSigner != null && _operatorSigner != value; _operatorSigner = value; }
+        }
 
-        public int? RaCode { get; set; }
+        public int? RaCode
+        {
+            get => _raCode;
+            set { _requestCacheStale |= _raCode != null && _raCode != value; _raCode = value; }
+        }
+        private IOperatorSigner? _operatorSigner;
+        private int? _raCode;
+        private bool _requestCacheStale;
 
         public AnswerFormatLanguages AnswerLanguage { get; set; }
         #endregion Props
@@ -128,6 +143,12 @@ namespace RAConnection
 
             if (signPkcs7)
             {
+                if (_requestCacheStale)
+                {
+                    if (_getReqIdCache != null) await _getReqIdCache.ClearCacheAsync();
+                    if (_getCertCache != null) await _getCertCache.ClearCacheAsync();
+                    _requestCacheStale = false;
+                }
                 // Get cached PKCS7
                 if (subtype == HeaderObject.CASubTypes.getreqid.ToString() && _getReqIdCache != null)
                 {

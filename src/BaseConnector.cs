@@ -24,6 +24,9 @@ namespace RAConnection
         protected readonly IGetReqIdCache _getReqIdCache;
         protected readonly IGetCertCache _getCertCache;
         protected readonly string _clientType;
+        private IOperatorSigner _operatorSigner;
+        private int? _raCode = null;
+        private bool _requestCacheStale;
 
         private const string CLIENT_NAME_PREFIX = "talnevo conn 5.0";
 
@@ -31,8 +34,20 @@ namespace RAConnection
 
         #region Public Properties
         public string ServerUrl { get; set; }
-        public IOperatorSigner OperatorSigner { get; set; }
-        public int? RaCode { get; set; } = null;
+        /// <summary>
+        /// Changing the operator or the RA code drops the cached signed getreqid and getcert
+        /// requests at the next signed send, since they were signed for the previous one.
+        /// </summary>
+        public IOperatorSigner OperatorSigner
+        {
+            get => _operatorSigner;
+            set { _requestCacheStale |= _operatorSigner != null && _operatorSigner != value; _operatorSigner = value; }
+        }
+        public int? RaCode
+        {
+            get => _raCode;
+            set { _requestCacheStale |= _raCode != null && _raCode != value; _raCode = value; }
+        }
 
         /// <summary>
         /// Language used for mapping result code and status texts to human readable strings.
@@ -125,6 +140,12 @@ namespace RAConnection
 
             if (signPkcs7)
             {
+                if (_requestCacheStale)
+                {
+                    await _getReqIdCache.ClearCacheAsync();
+                    await _getCertCache.ClearCacheAsync();
+                    _requestCacheStale = false;
+                }
                 if (subtype == HeaderObject.CASubTypes.getreqid.ToString())
                 {
                     //check cache for getreqId

@@ -54,7 +54,7 @@ namespace RAConnection.Exceptions
 
         public override string Message
         {
-            get { return _message; }
+            get { return _message ?? base.Message; }
         }
     }
 }

@@ -98,7 +98,7 @@ public sealed class CaConnectorTests(StandInFixture f) : IClassFixture<StandInFi
     }
 
     [Fact]
-    public async Task GetReqId_NewIdEachTimeForTheRa_MemoryCacheReusesTheSignedRequest()
+    public async Task GetReqId_NewIdEachTimeForTheRa_MemoryCacheReusesTheSignedRequest_UntilTheOperatorChanges()
     {
         var cache = new MemoryGetReqIdCache();
         var ca = Connector(reqIds: cache);
@@ -106,14 +106,20 @@ public sealed class CaConnectorTests(StandInFixture f) : IClassFixture<StandInFi
         var pkcs7 = await cache.TryGetFromCacheAsync(f.Server.Url);
         Assert.StartsWith("-----BEGIN PKCS7-----", pkcs7);
 
-        var other = StandInFixture.MakeCertificate("CN=Other operator");
-        ca.OperatorSigner = new DefaultOperatorSigner(other);
-        var second = (await ca.GetReqIdAsync()).ReqId;
+        // The same operator at another desk is served the cached request, signed with the first client name.
+        var desk = Connector(reqIds: cache);
+        desk.SetClientName("till");
+        var second = (await desk.GetReqIdAsync()).ReqId;
         Assert.NotEqual(first, second);
         Assert.Equal(StandInFixture.RaCode, f.Server.CaRequests[second].RaId);
-        // The cached request, signed by the first operator, went out again.
-        Assert.False(f.Server.OperatorRas.ContainsKey(other.Thumbprint));
         Assert.Equal(pkcs7, await cache.TryGetFromCacheAsync(f.Server.Url));
+
+        // Another operator: the request is signed anew, for them.
+        var other = StandInFixture.MakeCertificate("CN=Other operator");
+        ca.OperatorSigner = new DefaultOperatorSigner(other);
+        await ca.GetReqIdAsync();
+        Assert.Contains(StandInFixture.RaCode, f.Server.OperatorRas[other.Thumbprint]);
+        Assert.NotEqual(pkcs7, await cache.TryGetFromCacheAsync(f.Server.Url));
     }
 
     [Fact]

@@ -1,5 +1,6 @@
 using RAConnection.Exceptions;
 using System.ComponentModel;
+using System.Security;
 using System.Text;
 
 namespace RAConnection.XML.DORRAVIA
@@ -132,21 +133,21 @@ namespace RAConnection.XML.DORRAVIA
 
 		/// <summary>
 		/// Builds the body by hand instead of using XmlSerializer, so element names differ from
-		/// property names, for example Mandate, Validity, FirstOrNext and PayParentID. Values are
-		/// inserted without XML escaping.
+		/// property names, for example Mandate, Validity, FirstOrNext and PayParentID. String values
+		/// are XML-escaped.
 		/// </summary>
 		public override string ToString()
 		{
 			StringBuilder sb = new StringBuilder();
 			sb.Append("<Body>");
-			sb.Append($"<Request>{Request}</Request>");
-			sb.Append($"<ReqId>{ReqId}</ReqId>");
+			sb.Append($"<Request>{SecurityElement.Escape(Request)}</Request>");
+			sb.Append($"<ReqId>{SecurityElement.Escape(ReqId)}</ReqId>");
 			sb.Append($"<ReqDb>{ReqDb}</ReqDb>");
             // Optional elements are left out when they are null or whitespace. Request, ReqId,
             // ReqDb, CertType and Validity are always written, even when empty.
             if (!string.IsNullOrWhiteSpace(ReqIdMaster))
             {
-				sb.Append($"<ReqIdMaster>{ReqIdMaster}</ReqIdMaster>");
+				sb.Append($"<ReqIdMaster>{SecurityElement.Escape(ReqIdMaster)}</ReqIdMaster>");
 			}
             // ReqDbMaster is written whenever it has a value, independent of whether ReqIdMaster
             // is present.
@@ -154,10 +155,10 @@ namespace RAConnection.XML.DORRAVIA
             {
 				sb.Append($"<ReqDbMaster>{ReqDbMaster}</ReqDbMaster>");
 			}
-			sb.Append($"<CertType>{CertType}</CertType>");
+			sb.Append($"<CertType>{SecurityElement.Escape(CertType)}</CertType>");
             if (!string.IsNullOrWhiteSpace(MandateId))
             {
-				sb.Append($"<Mandate>{MandateId}</Mandate>");
+				sb.Append($"<Mandate>{SecurityElement.Escape(MandateId)}</Mandate>");
 			}
 			// DefaultValue only affects serializers and designers. A newly constructed object
 			// still has 0 here and false in Hiearchical, not the 365 and true the attributes
@@ -167,11 +168,11 @@ namespace RAConnection.XML.DORRAVIA
 			sb.Append($"<FirstOrNext>{(IsNextCert ? "1" : "0")}</FirstOrNext>");
 			if (!string.IsNullOrWhiteSpace(CardId))
 			{
-				sb.Append($"<CardId>{CardId}</CardId>");
+				sb.Append($"<CardId>{SecurityElement.Escape(CardId)}</CardId>");
 			}
             if (!string.IsNullOrWhiteSpace(PreviousCertSn))
             {
-				sb.Append($"<PreviousCertSn>{PreviousCertSn}</PreviousCertSn>");
+				sb.Append($"<PreviousCertSn>{SecurityElement.Escape(PreviousCertSn)}</PreviousCertSn>");
 			}            
             // The element carries no value; its presence alone expresses the true value.
             if (Hiearchical)
@@ -180,15 +181,15 @@ namespace RAConnection.XML.DORRAVIA
 			}
             if (!string.IsNullOrWhiteSpace(CertIssuer))
             {
-				sb.Append($"<CertIssuer>{CertIssuer}</CertIssuer>");
+				sb.Append($"<CertIssuer>{SecurityElement.Escape(CertIssuer)}</CertIssuer>");
 			}
             if (!string.IsNullOrWhiteSpace(CertPolicy))
             {
-				sb.Append($"<CertPolicy>{CertPolicy}</CertPolicy>");
+				sb.Append($"<CertPolicy>{SecurityElement.Escape(CertPolicy)}</CertPolicy>");
 			}
             if (!string.IsNullOrWhiteSpace(PayParentId))
             {
-				sb.Append($"<PayParentID>{PayParentId}</PayParentID>");
+				sb.Append($"<PayParentID>{SecurityElement.Escape(PayParentId)}</PayParentID>");
 			}
 			sb.Append("</Body>");
 
