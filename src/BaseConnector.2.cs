@@ -49,22 +49,33 @@ namespace RAConnection
         public string ServerUrl { get; set; }
         #nullable enable
         /// <summary>
-        /// Changing the operator or the RA code drops the cached signed getreqid and getcert
-        /// requests at the next signed send, since they were signed for the previous one.
+        /// Setting another operator or RA code than the last one set drops the cached signed
+        /// getreqid and getcert requests at the next signed send, since they were signed for the
+        /// previous one. Setting null keeps them.
         /// </summary>
         public IOperatorSigner? OperatorSigner
         {
             get => _operatorSigner;
-            set { _requestCacheStale |= _operatorSigner != null && _operatorSigner != value; _operatorSigner = value; }
+            set
+            {
+                _requestCacheStale |= value != null && _lastOperatorSigner != null && _lastOperatorSigner != value;
+                _operatorSigner = value;
+                _lastOperatorSigner = value ?? _lastOperatorSigner;
+            }
         }
 
         public int? RaCode
         {
             get => _raCode;
-            set { _requestCacheStale |= _raCode != null && _raCode != value; _raCode = value; }
+            set
+            {
+                _requestCacheStale |= value != null && _lastRaCode != null && _lastRaCode != value;
+                _raCode = value;
+                _lastRaCode = value ?? _lastRaCode;
+            }
         }
-        private IOperatorSigner? _operatorSigner;
-        private int? _raCode;
+        private IOperatorSigner? _operatorSigner, _lastOperatorSigner;
+        private int? _raCode, _lastRaCode;
         private bool _requestCacheStale;
 
         public AnswerFormatLanguages AnswerLanguage { get; set; }

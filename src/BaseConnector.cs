@@ -24,8 +24,8 @@ namespace RAConnection
         protected readonly IGetReqIdCache _getReqIdCache;
         protected readonly IGetCertCache _getCertCache;
         protected readonly string _clientType;
-        private IOperatorSigner _operatorSigner;
-        private int? _raCode = null;
+        private IOperatorSigner _operatorSigner, _lastOperatorSigner;
+        private int? _raCode = null, _lastRaCode;
         private bool _requestCacheStale;
 
         private const string CLIENT_NAME_PREFIX = "talnevo conn 5.0";
@@ -35,18 +35,29 @@ namespace RAConnection
         #region Public Properties
         public string ServerUrl { get; set; }
         /// <summary>
-        /// Changing the operator or the RA code drops the cached signed getreqid and getcert
-        /// requests at the next signed send, since they were signed for the previous one.
+        /// Setting another operator or RA code than the last one set drops the cached signed
+        /// requests at the next signed send, since they were signed for the previous one. Setting
+        /// null keeps them, so a cache hit still needs no signer.
         /// </summary>
         public IOperatorSigner OperatorSigner
         {
             get => _operatorSigner;
-            set { _requestCacheStale |= _operatorSigner != null && _operatorSigner != value; _operatorSigner = value; }
+            set
+            {
+                _requestCacheStale |= value != null && _lastOperatorSigner != null && _lastOperatorSigner != value;
+                _operatorSigner = value;
+                _lastOperatorSigner = value ?? _lastOperatorSigner;
+            }
         }
         public int? RaCode
         {
             get => _raCode;
-            set { _requestCacheStale |= _raCode != null && _raCode != value; _raCode = value; }
+            set
+            {
+                _requestCacheStale |= value != null && _lastRaCode != null && _lastRaCode != value;
+                _raCode = value;
+                _lastRaCode = value ?? _lastRaCode;
+            }
         }
 
         /// <summary>
@@ -128,6 +139,15 @@ namespace RAConnection
         }
 
         /// <summary>
+        /// Runs before the first signed send after OperatorSigner or RaCode changed.
+        /// </summary>
+        protected virtual async Task ClearCachedSignedRequestsAsync()
+        {
+            await _getReqIdCache.ClearCacheAsync();
+            await _getCertCache.ClearCacheAsync();
+        }
+
+        /// <summary>
         /// Only signed requests look in the caches. getreqid is keyed by ServerUrl alone. getcert
         /// is keyed by ServerUrl, ReqID, CertSN and KeyDigest, and only when req is a GetCert
         /// request. A blank cached value falls back to signing anew.
@@ -142,8 +162,7 @@ namespace RAConnection
             {
                 if (_requestCacheStale)
                 {
-                    await _getReqIdCache.ClearCacheAsync();
-                    await _getCertCache.ClearCacheAsync();
+                    await ClearCachedSignedRequestsAsync();
                     _requestCacheStale = false;
                 }
                 if (subtype == HeaderObject.CASubTypes.getreqid.ToString())
@@ -282,6 +301,11 @@ namespace RAConnection
             string pkcs7 = null;
             if (signPkcs7)
             {
+                if (_requestCacheStale)
+                {
+                    await ClearCachedSignedRequestsAsync();
+                    _requestCacheStale = false;
+                }
                 if (getFromCache != null)
                 {
                     //check cache

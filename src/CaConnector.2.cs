@@ -120,9 +120,8 @@ namespace RAConnection
                 if(string.IsNullOrWhiteSpace(xmlResp))
                 {
                     xmlResp = await GetProvCertOnlineAsync(this.ServerUrl, this.AnswerLanguage);
-                    // The online answer is stored before it is deserialized. An answer that fails
-                    // to parse therefore stays in the cache and fails again on every later call
-                    // until it is cleared.
+                    // An error answer throws here, so it never reaches the cache.
+                    XMLUtils.PreParse(xmlResp);
                     if(_getProvCertCache is not null)
                         await _getProvCertCache.AddToCacheAsync(this.ServerUrl, xmlResp);
                 }

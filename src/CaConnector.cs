@@ -83,9 +83,10 @@ namespace RAConnection
 
 				if (string.IsNullOrWhiteSpace(xmlResp))
 				{
-					// If the download throws, nothing is added to the cache, and the next call
-					// tries online again.
+					// If the download throws or the CA answers an error, nothing is added to the
+					// cache, and the next call tries online again.
 					xmlResp = await GetProvCertOnlineAsync(ServerUrl, AnswerLanguage);
+					XMLUtils.PreParse(xmlResp);
 					if (_getProvCertCache != null)
 						await _getProvCertCache.AddToCacheAsync(ServerUrl, xmlResp);
 				}

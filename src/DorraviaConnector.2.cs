@@ -143,9 +143,10 @@ namespace RAConnection
                     .SetProductVersion("4.00")
                     .Build();
 
-                // The reply is never parsed, so only transport failures surface here, not an error
-                // the server reports inside the reply body.
+                // The reply carries no data; PreParse turns an error the server reports inside the
+                // reply body into an exception.
                 var resp_xml = await SendOnDorraviaAsync(req, DorraviaSubTypes.TestConnection, signPkcs7: false);
+                XMLUtils.PreParse(resp_xml);
             }
             catch (Exception e)
             {

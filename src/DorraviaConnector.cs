@@ -57,6 +57,12 @@ namespace RAConnection
         }
 
 
+        protected override async Task ClearCachedSignedRequestsAsync()
+        {
+            await base.ClearCachedSignedRequestsAsync();
+            _pkcs7FileCache.ClearAll();
+        }
+
         #region "Public API Methods"
 
         public async Task BelongCertificateOperatorAsync(BelongsCertOperatorReq body)
@@ -162,6 +168,8 @@ namespace RAConnection
                     .Build();
                 // Sending the file
                 var response = await SendOnDorraviaAsync(request, DorraviaSubTypes.TestConnection, false);
+                // The answer carries no data; parsing it turns an error answer into an exception.
+                XMLUtils.PreParse(response);
             }
             catch (Exception e)
             {

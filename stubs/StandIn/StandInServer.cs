@@ -57,6 +57,8 @@ public sealed partial class StandInServer : IDisposable
     public Dictionary<string, SortedSet<int>> OperatorRas { get; } = new();
 
     public string Url { get; }
+    /// <summary>Test-only: while set, every request is answered with an error, as by a server that is down.</summary>
+    public bool Unavailable { get; set; }
 
     public StandInServer(int port)
     {
@@ -123,6 +125,8 @@ public sealed partial class StandInServer : IDisposable
                         OperatorRas[call.Signer.Thumbprint] = ras = new SortedSet<int>();
                     ras.Add(call.RaId.Value);
                 }
+                if (Unavailable)
+                    throw new StandInError("503", "Service unavailable");
                 if (!_handlers.TryGetValue((call.Type, call.SubType ?? ""), out var handler))
                     throw new StandInError("404", $"Unknown request {call.Type}/{call.SubType}");
                 if (handler.Signed && call.Signer == null)

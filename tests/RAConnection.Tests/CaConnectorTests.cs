@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Numerics;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
@@ -77,7 +78,10 @@ public sealed class CaConnectorTests(StandInFixture f) : IClassFixture<StandInFi
         {
             var cache = new FileGetProvCertCache(dir);
             var ca = Unsigned(cache);
-            var first = await ca.GetProvCertAsync();
+            f.Server.Unavailable = true;
+            try { Assert.Equal("503", (await Assert.ThrowsAsync<CAServerException>(ca.GetProvCertAsync)).Code); }
+            finally { f.Server.Unavailable = false; }
+            var first = await ca.GetProvCertAsync(); // the error answer was not cached
             Assert.Equal(f.Server.CaCertificate.Thumbprint, X509Certificate2.CreateFromPem(first.DortelorCertificates.RootCerts.Single().Pem).Thumbprint);
             Assert.Single(Directory.GetFiles(dir));
             Assert.Equal([dir], Directory.GetFileSystemEntries(Path.GetTempPath(), Path.GetFileName(dir) + "*"));
@@ -198,13 +202,18 @@ public sealed class CaConnectorTests(StandInFixture f) : IClassFixture<StandInFi
         var id = (await ca.GetReqIdAsync()).ReqId;
         CA.PutRenReq.PutRenReqReq Renewal(string sn) => new PutRenReqBuilder()
             .SetKeyAndReqData(new KeyAndRequestDataBuilder().SetRequest(Pkcs10("CN=Karel Obnovený")).SetReqID(id).Build())
-            .SetCertProps(new PutRenReqCertPropsBuilder().SetRenewalCertSN(sn).SetSignCertSN(sn).SetCertChallengePassword("nove").SetRenewalDate(DateTime.UtcNow).Build())
+            .SetCertProps(new PutRenReqCertPropsBuilder().SetRenewalCertSN(sn).SetSignCertSN(sn).SetCertChallengePassword("nove").SetRenewalDate(new DateTime(2030, 5, 1, 10, 0, 0, DateTimeKind.Utc)).Build())
             .SetUserData(new PutRenReqUserDataBuilder().SetEmail("karel@example.cz").SetLanguage("cs").Build())
             .Build();
 
         Assert.Equal("404", (await Assert.ThrowsAsync<CAServerException>(() => ca.PutRenReqAsync(Renewal("999999")))).Code);
-        await ca.PutRenReqAsync(Renewal(Sn(old)));
-        Assert.Equal(Sn(old), (string)f.Server.CaRequests[id].Body.Element("CertificateProperties").Element("RenewalCertSN"));
+        var saved = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("fi-FI"); // time separator '.'
+        try { await ca.PutRenReqAsync(Renewal(Sn(old))); }
+        finally { CultureInfo.CurrentCulture = saved; }
+        var props = f.Server.CaRequests[id].Body.Element("CertificateProperties");
+        Assert.Equal(Sn(old), (string)props.Element("RenewalCertSN"));
+        Assert.Equal("2030-05-01T10:00:00Z", (string)props.Element("RenewalDate"));
         var renewed = X509Certificate2.CreateFromPem((await ca.GetCertificateAsync(ById(id))).Certificate.Pem);
         Assert.Equal(old.Subject, renewed.Subject);
         Assert.NotEqual(Sn(old), Sn(renewed));

@@ -90,7 +90,11 @@ public class DorraviaConnectorTests(StandInFixture f) : IClassFixture<StandInFix
     [Fact]
     public async Task TestConnection_ControlOperator_AndOperatorInfo_ListsTheRasSignedFor()
     {
-        await new DorraviaConnector(null, "desk", f.Http) { ServerUrl = f.Server.Url }.TestConnectionAsync();
+        var test = new DorraviaConnector(null, "desk", f.Http) { ServerUrl = f.Server.Url };
+        await test.TestConnectionAsync();
+        f.Server.Unavailable = true;
+        try { Assert.Equal("503", (await Assert.ThrowsAsync<CAServerException>(test.TestConnectionAsync)).Code); }
+        finally { f.Server.Unavailable = false; }
 
         await Connector().ControlOperatorAsync();
         Assert.Contains(StandInFixture.RaCode, f.Server.OperatorRas[f.OperatorCertificate.Thumbprint]);
@@ -253,7 +257,7 @@ public class DorraviaConnectorTests(StandInFixture f) : IClassFixture<StandInFix
         using var other = StandInFixture.MakeCertificate("CN=Other operator");
         connector.OperatorSigner = new DefaultOperatorSigner(other);
         var done = await connector.CheckEPaperTransactionStateAsync(t);
-        Assert.False(f.Server.OperatorRas.ContainsKey(other.Thumbprint)); // the signed check came from the cache
+        Assert.True(f.Server.OperatorRas.ContainsKey(other.Thumbprint)); // signed anew for the new operator, not taken from the cache
         Assert.Equal((TransactionState.HAVE_DATA, "Novák", "123456789", Sex.M), (done.State, done.Data.Surname, done.Data.Document.Number, done.Data.Sex));
         Assert.Equal(new DateTime(1980, 1, 1), done.Data.BirthDate);
 

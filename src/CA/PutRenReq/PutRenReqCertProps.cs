@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Globalization;
 using System.Xml.Serialization;
 
 namespace RAConnection.CA.PutRenReq
@@ -13,16 +14,16 @@ namespace RAConnection.CA.PutRenReq
 		public string SignCertSN { get; set; }
 
 		/// <summary>
-		/// Never serialized itself; it reads and writes RenewalDateString. The getter returns null
-		/// when the string is missing or does not parse under the current culture.
+		/// Never serialized itself; it reads and writes RenewalDateString, in the invariant culture.
+		/// The getter returns null when the string is missing or does not parse.
 		/// </summary>
 		[XmlIgnore]
 		public DateTime? RenewalDate
 		{
-			get => DateTime.TryParse(RenewalDateString, out var date) ? date : (DateTime?)null;
+			get => DateTime.TryParse(RenewalDateString, CultureInfo.InvariantCulture, DateTimeStyles.None, out var date) ? date : (DateTime?)null;
 			// Setting null clears the string, and ShouldSerializeRenewalDateString then leaves the
 			// element out.
-			set => RenewalDateString = value?.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ssZ");
+			set => RenewalDateString = value?.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ssZ", CultureInfo.InvariantCulture);
 		}
 
 		/// <summary>
