@@ -76,7 +76,7 @@ namespace RAConnection.DORRAVIA.Builders
 		/// </summary>
 		public GetPPReqDataObjectBuilder SetReqDb(ReqDb db)
 		{
-			_reqDb = (int)db == 0 ? "Q" : "S";
+			_reqDb = db == ReqDb.Q ? "Q" : "S";
 			return this;
 		}
 		public GetPPReqDataObjectBuilder SetReqIdMaster(string reqIdMaster)
@@ -94,7 +94,7 @@ namespace RAConnection.DORRAVIA.Builders
 		/// </summary>
 		public GetPPReqDataObjectBuilder SetReqDbMaster(ReqDb db)
 		{
-			_reqDbMaster = (int)db == 0 ? "Q" : "S";
+			_reqDbMaster = db == ReqDb.Q ? "Q" : "S";
 			return this;
 		}
 		public GetPPReqDataObjectBuilder SetCertType(string certType)
