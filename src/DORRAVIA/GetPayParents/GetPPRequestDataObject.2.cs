@@ -1,5 +1,4 @@
 using System.Xml.Serialization;
-using RAConnection.CA.SerialXmlDecoder;
 
 namespace RAConnection.DORRAVIA.GetPayParents
 {
