@@ -10,21 +10,21 @@ namespace RAConnection.DORRAVIA.Builders
 		{
 			if (string.IsNullOrWhiteSpace(text)) return text;
 			
-			var x = text;
+			var outText = text;
 			if (styles.HasFlag(FontStyles.Bold))
 			{
-				x = $"<b>{x}</b>";
+				outText = $"<b>{outText}</b>";
 			}
 			if (styles.HasFlag(FontStyles.Italic))
 			{
-				x = $"<i>{x}</i>";
+				outText = $"<i>{outText}</i>";
 			}
 			if (styles.HasFlag(FontStyles.Underline))
 			{
-				x = $"<u>{x}</u>";
+				outText = $"<u>{outText}</u>";
 			}
 			
-			return x;
+			return outText;
 		}
 	}
 }
