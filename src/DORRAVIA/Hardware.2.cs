@@ -79,14 +79,14 @@ namespace RAConnection.DORRAVIA
             // PriceFormat; a value that does not parse leaves the price at zero.
             var strPriceWithVat = node.Attributes?.GetNamedItem("priceWithVat")?.Value.Replace('.',',');
 
-            if (!string.IsNullOrWhiteSpace(strPriceWithVat) && decimal.TryParse(strPriceWithVat, NumberStyles.Number, PriceFormat, out var val))
+            if (!string.IsNullOrWhiteSpace(strPriceWithVat) && decimal.TryParse(strPriceWithVat, NumberStyles.Number, PriceFormat, out _))
             {
                 hardware.PriceWithVat = decimal.Parse(strPriceWithVat, NumberStyles.Number, PriceFormat);
             }
 
             var strPriceWithoutVat = node.Attributes?.GetNamedItem("priceWithoutVat")?.Value.Replace('.', ',');
 
-            if (!string.IsNullOrWhiteSpace(strPriceWithoutVat) && decimal.TryParse(strPriceWithoutVat, NumberStyles.Number, PriceFormat, out var val2))
+            if (!string.IsNullOrWhiteSpace(strPriceWithoutVat) && decimal.TryParse(strPriceWithoutVat, NumberStyles.Number, PriceFormat, out _))
             {
                 hardware.PriceWithoutVat = decimal.Parse(strPriceWithoutVat, NumberStyles.Number, PriceFormat);
             }
@@ -97,7 +97,7 @@ namespace RAConnection.DORRAVIA
             var countStr = node.Attributes?.GetNamedItem("count")?.Value;
 
             // A missing or non-numeric count leaves Count at zero.
-            if (!string.IsNullOrWhiteSpace(countStr) && int.TryParse(countStr, out var val3))
+            if (!string.IsNullOrWhiteSpace(countStr) && int.TryParse(countStr, out _))
             {
                 hardware.Count = int.Parse(countStr);
             }
