@@ -514,14 +514,14 @@ namespace RAConnection
 
                 // Both callbacks use the same cacheKey. The read callback passes on only Item2 of
                 // the tuple from TryGetAsync.
-                var pkcs7Data = await SendWithCacheCallbacks(request, true,
+                var responseBytes = await SendWithCacheCallbacks(request, true,
                     async () => { return (await _pkcs7FileCache.TryGetAsync(cacheKey)).Item2; },
                     async (byte[] data) => { await _pkcs7FileCache.AddAsync(cacheKey, data); });
                 // The response bytes are decoded as UTF-8 before XML deserialization.
-                string pkcs7 = Encoding.UTF8.GetString(pkcs7Data);
+                string response = Encoding.UTF8.GetString(responseBytes);
 
                 // Returning result xml file if response is not null
-                return DeserializeXml<GetProofOfPaymentResp>(pkcs7);
+                return DeserializeXml<GetProofOfPaymentResp>(response);
             }
             catch (Exception e)
             {
@@ -579,7 +579,7 @@ namespace RAConnection
                     .SetProductName("Billing Certification Authority")
                     .SetProductVersion("5.13")
                     .Build();
-                var pkcs7Data = await SendWithCacheCallbacks(request, true,
+                var responseBytes = await SendWithCacheCallbacks(request, true,
                     async () =>
                     {
                         // The key includes RaCode and the executing assembly's version, so another
@@ -594,8 +594,8 @@ namespace RAConnection
                         // stored responses are never found.
                         await _pkcs7FileCache.AddAsync($"RAConnection_ePaperCreateTransaction_ra-{RaCode}_v{Assembly.GetExecutingAssembly().GetName()?.Version}", pkcs7);
                     });
-                string pkcs7 = Encoding.UTF8.GetString(pkcs7Data);
-                var resp = DeserializeXml<CreateTransactionResp>(pkcs7);
+                string response = Encoding.UTF8.GetString(responseBytes);
+                var resp = DeserializeXml<CreateTransactionResp>(response);
                 // A new transaction always starts as WATING_FOR_DATA, whatever the server reports,
                 // and carries the QR code from the response.
                 return new EPaperTransaction(resp.TransactionId, TransactionState.WATING_FOR_DATA, resp.Qr);
@@ -634,11 +634,11 @@ namespace RAConnection
                     .Build();
                 // The cache key is the bare TransactionId with no prefix, so it shares one key
                 // space with every other entry in the cache.
-                var pkcs7Data = await SendWithCacheCallbacks(request, true,
+                var responseBytes = await SendWithCacheCallbacks(request, true,
                     async () => { return (await _pkcs7FileCache.TryGetAsync(transaction.TransactionId)).Item2; },
                     async (byte[] pkcs7) => { await _pkcs7FileCache.AddAsync(transaction.TransactionId, pkcs7); });
-                string pkcs7 = Encoding.UTF8.GetString(pkcs7Data);
-                var queryResult = DeserializeXml<GetTransactionResp>(pkcs7);
+                string response = Encoding.UTF8.GetString(responseBytes);
+                var queryResult = DeserializeXml<GetTransactionResp>(response);
                 // The server's CREATED state is reported to callers as WATING_FOR_DATA.
                 if (queryResult.State == TransactionState.CREATED)
                 {
@@ -759,11 +759,11 @@ namespace RAConnection
 
                 // This is the only call here that signs without the RA ID. The read callback takes
                 // only Item2 of the cache's result tuple.
-                var responseStream = await SendWithCacheCallbacks(request, true,
+                var responseBytes = await SendWithCacheCallbacks(request, true,
                     async () => { return (await _pkcs7FileCache.TryGetAsync(cacheKey)).Item2; },
                     async (byte[] pkcs7) => { await _pkcs7FileCache.AddAsync(cacheKey, pkcs7); },
                     addRaId: false);
-                string response = Encoding.UTF8.GetString(responseStream);
+                string response = Encoding.UTF8.GetString(responseBytes);
                 return DeserializeXml<GetOperatorResp>(response);
             }
             catch (Exception e)
