@@ -206,9 +206,7 @@ namespace RAConnection
                     .Build();
                 // Sending the file
                 var response = await SendOnDorraviaAsync(request, DorraviaSubTypes.GetPayParents, true);
-                var responseString = DeserializeXml<GetPayParentsResp>(response);
-
-                return responseString;
+                return DeserializeXml<GetPayParentsResp>(response);
             }
             catch (Exception e)
             {
