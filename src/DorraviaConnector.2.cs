@@ -10,7 +10,6 @@ using System;
 using System.Threading.Tasks;
 using Microsoft.Extensions.Logging;
 
-using ILogFactory = Microsoft.Extensions.Logging.ILoggerFactory;
 using System.Net.Http;
 using RAConnection.DORRAVIA.BelongsCertificateOperator;
 using RAConnection.DORRAVIA.GetCertHolderData;
@@ -30,7 +29,7 @@ namespace RAConnection
 
         private readonly string _clientName;
 
-        public DorraviaConnector(ILogFactory loggerFactory, string clientName, HttpClient httpClient)
+        public DorraviaConnector(ILoggerFactory loggerFactory, string clientName, HttpClient httpClient)
             : base(loggerFactory, httpClient, "DORRAVIA")
         {
             _log = _loggerFactory.CreateLogger<DorraviaConnector>();
