@@ -6,7 +6,6 @@ using RAConnection.Abstraction;
 using RAConnection.Abstraction.Cache;
 using RAConnection.CA.GetCert;
 using RAConnection.Common;
-using RAConnection.Common.Request.Signer;
 using RAConnection.Exceptions;
 using RAConnection.Utils;
 using RAConnection.XML;
