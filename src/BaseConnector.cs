@@ -404,8 +404,7 @@ namespace RAConnection
             string requestStr = XMLUtils.SerializeToXmlString(req);
             _logger.LogDebug("Request xml: {RequestXmlString}", requestStr);
 
-            byte[] utf8Bytes = Encoding.UTF8.GetBytes(requestStr);
-            byte[] requestBytes = utf8Bytes;
+            byte[] requestBytes = Encoding.UTF8.GetBytes(requestStr);
 
             _logger.LogInformation("Sending request on CA: url={CaUrl}, subtype={Subtype}, contentLength={ContentLength}",
                 ServerUrl, subtype, requestBytes.Length);
