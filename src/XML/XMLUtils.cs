@@ -49,8 +49,8 @@ namespace RAConnection.XML
             using (StringReader sr = new StringReader(okResponseData))
             {
                 var responseSerializer = new XmlSerializer(typeof(T));
-                object future = (T)responseSerializer.Deserialize(sr);
-                return (T)future;
+                T result = (T)responseSerializer.Deserialize(sr);
+                return result;
             }
         }
 
