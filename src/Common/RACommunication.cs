@@ -40,12 +40,12 @@ namespace RAConnection.Common
             {
                 var cmsSignedDataBytes = await opraSigner.SignRequestDataAsync(data);
 
-                var v = new Asn1EncodableVector();
-                v.Add(new Org.BouncyCastle.Asn1.Cms.Attribute(new DerObjectIdentifier(dortelorRAOID), new DerSet(new DerInteger(raId))));
-                var a1 = new AttributeTable(v);
+                var raIdAttributeVector = new Asn1EncodableVector();
+                raIdAttributeVector.Add(new Org.BouncyCastle.Asn1.Cms.Attribute(new DerObjectIdentifier(dortelorRAOID), new DerSet(new DerInteger(raId))));
+                var raIdAttributes = new AttributeTable(raIdAttributeVector);
 
-                CmsSignedData x = new CmsSignedData(cmsSignedDataBytes);
-                SignerInformationStore signers = x.GetSignerInfos();
+                CmsSignedData cmsSignedData = new CmsSignedData(cmsSignedDataBytes);
+                SignerInformationStore signers = cmsSignedData.GetSignerInfos();
 
                 SignerInformation signer = null;
                 foreach (object signer_object in signers.GetSigners())
@@ -54,9 +54,9 @@ namespace RAConnection.Common
                     break;
                 }
 
-                SignerInformation replacementSigner = SignerInformation.ReplaceUnsignedAttributes(signer, a1);
+                SignerInformation replacementSigner = SignerInformation.ReplaceUnsignedAttributes(signer, raIdAttributes);
 
-                var cmsReplace = CmsSignedData.ReplaceSigners(x, new SignerInformationStore(replacementSigner));
+                var cmsReplace = CmsSignedData.ReplaceSigners(cmsSignedData, new SignerInformationStore(replacementSigner));
 
                 var encodedAnswer = Convert.ToBase64String(cmsReplace.GetEncoded(), Base64FormattingOptions.InsertLineBreaks);
 
