@@ -169,12 +169,12 @@ namespace RAConnection
                     .SetType("1", "RainfoRaCom")
                     .Build();
 
-                var ebody = new ConfirmReadMessageReqBuilder().SetId(messageId).Build();
+                var body = new ConfirmReadMessageReqBuilder().SetId(messageId).Build();
                 var req = new RequestBuilder<HeaderObject, ConfirmReadMessageReq>()
                     .SetProductName("Billing Certification Authority")
                     .SetProductVersion("5.00")
                     .SetHeader(raInfoCommonHeaderObject)
-                    .SetBody(ebody)
+                    .SetBody(body)
                     .Build();
 
                 var response = await SendOnRaInfoAsync(req, RaInfoSubTypes.ConfirmReadMessage, true);
