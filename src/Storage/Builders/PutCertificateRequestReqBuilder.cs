@@ -132,8 +132,8 @@ namespace RAConnection.Storage.Builders
             {
                 _documents = new List<StorageDocumentObject>();
             }
-            var protocol = new StorageDocumentObject() { Data = data, Signature = signature, FileFormat = format, Type = type };
-            _documents.Add(protocol);
+            var document = new StorageDocumentObject() { Data = data, Signature = signature, FileFormat = format, Type = type };
+            _documents.Add(document);
             return this;
         }
     }
