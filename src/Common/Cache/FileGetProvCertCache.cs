@@ -118,8 +118,8 @@ namespace RAConnection.Common.Cache
         /// </summary>
         private string GetFullFileName(string serverUrl)
         {
-            var integralUrl = new Uri(serverUrl).Host;
-            return _cacheDirectoryName + integralUrl + _fileExtension;
+            var host = new Uri(serverUrl).Host;
+            return _cacheDirectoryName + host + _fileExtension;
         }
     }
 }
