@@ -111,7 +111,7 @@ namespace RAConnection
                         var errXml = xmlDoc.SelectSingleNode(@"//Answer/Body/Error/Data/Request"); 
                         if (errXml != null)
                         {
-                            var x = errXml.InnerText;
+                            var errorRequestText = errXml.InnerText;
                         }
 
                         throw new CAServerException(errorCode, errorMessage, errorRequestId);
