@@ -145,14 +145,14 @@ namespace RAConnection
                 .SetType("1", "StorageRaCom")
                 .Build();
 
-                Request<HeaderObject, PutCertAgreementReq> SomeMessageObject = new RequestBuilder<HeaderObject, PutCertAgreementReq>()
+                Request<HeaderObject, PutCertAgreementReq> storageMessageObject = new RequestBuilder<HeaderObject, PutCertAgreementReq>()
                 .SetBody(body)
                 .SetHeader(header)
                 .SetProductName("Billing Certification Authority")
                 .SetProductVersion("4.00")
                 .Build();
 
-                XMLUtils.PreParse(await SendOnStorageAsync(SomeMessageObject, StorageSubTypes.PutCertificateAgreement, true));
+                XMLUtils.PreParse(await SendOnStorageAsync(storageMessageObject, StorageSubTypes.PutCertificateAgreement, true));
             }
             catch(Exception ex)
             {
