@@ -27,17 +27,17 @@ namespace RAConnection.Utils
             }
 
             byte[] codeByte = Encoding.ASCII.GetBytes(codeRA);
-            string tmp = string.Empty;
+            string result = string.Empty;
             for (int i = 0; i < codeByte.Length; i++)
             {
-                tmp += codeByte[i].ToString();
+                result += codeByte[i].ToString();
                 if ((i != (codeByte.Length - 1)) && (codeRA.Length == 2))
                 {
-                    tmp += "0";
+                    result += "0";
                 }
             }
 
-            return tmp;
+            return result;
         }
     }
 }
