@@ -63,8 +63,8 @@ namespace RAConnection.Common
             // carries one, so the check nearly always passes and a new file is written.
             if (File.Exists(Path.Combine(pathForLog, fileName + ".txt")) == false)
             {
-                string s;
-                File.WriteAllText(Path.Combine(pathForLog, s = (fileName + (++number).ToString() + ".txt")), dataToFile);
+                string newname;
+                File.WriteAllText(Path.Combine(pathForLog, newname = (fileName + (++number).ToString() + ".txt")), dataToFile);
             }
         }
     }
