@@ -34,7 +34,7 @@ namespace RAConnection.CA.Builders
 
         public string BuildAsBase64String()
         {
-            var o = Build();
+            var dataForBillingRoot = Build();
 
             var xmlSerializer = new XmlSerializer(typeof(DataForBillingRootObject));
             using (var ms = new MemoryStream())
@@ -42,7 +42,7 @@ namespace RAConnection.CA.Builders
                 // An empty namespace mapping stops the serializer from adding the default xsi and
                 // xsd declarations to the root element.
                 var ns = new XmlSerializerNamespaces(new[] { XmlQualifiedName.Empty });
-                xmlSerializer.Serialize(ms, o, ns);
+                xmlSerializer.Serialize(ms, dataForBillingRoot, ns);
 
                 // The whole XML document written to the stream, declaration included, is
                 // Base64-encoded.
