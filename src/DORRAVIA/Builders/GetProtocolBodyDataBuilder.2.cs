@@ -51,8 +51,8 @@ namespace RAConnection.DORRAVIA.Builders
         private string _certTypeRenewal;
         private string _cardNumber;
         private string _psd2Role;
-        private string _psd2ReqName;
-        private string _psd2ReqId;
+        private string _psd2RegName;
+        private string _psd2RegId;
         private string _signer;
 
         /// <summary>
@@ -93,8 +93,8 @@ namespace RAConnection.DORRAVIA.Builders
                 Name = _name,
                 OtherDocument = _otherDocument,
                 PrimaryDocument = _primaryDocument,
-                PSD2RegId = _psd2ReqId,
-                PSD2RegName = _psd2ReqName,
+                PSD2RegId = _psd2RegId,
+                PSD2RegName = _psd2RegName,
                 PSD2Role = _psd2Role,
                 PublicCertificate = _publicCertificate,
                 RaCode = _raCode,
@@ -419,19 +419,15 @@ namespace RAConnection.DORRAVIA.Builders
             return this;
         }
 
-        /// <summary>
-        /// The "Reg" setter names feed the psd2Req fields, which map to PSD2RegName and PSD2RegId
-        /// in Build.
-        /// </summary>
         public GetProtocolBodyDataBuilder SetPSD2RegName(string psd2ReqName)
         {
-            _psd2ReqName = psd2ReqName;
+            _psd2RegName = psd2ReqName;
             return this;
         }
 
         public GetProtocolBodyDataBuilder SetPSD2RegId(string psd2ReqId)
         {
-            _psd2ReqId = psd2ReqId;
+            _psd2RegId = psd2ReqId;
             return this;
         }
 

@@ -55,8 +55,8 @@ namespace RAConnection.DORRAVIA.Builders
 		private string _certTypeRenewal;
 		private string _cardNumber;
 		private string _psd2Role;
-		private string _psd2ReqName;
-		private string _psd2ReqId;
+		private string _psd2RegName;
+		private string _psd2RegId;
 		private string _signer;
 		private string _clientSignatureName;
 		private string _operatorSignatureName;
@@ -82,10 +82,9 @@ namespace RAConnection.DORRAVIA.Builders
 		/// </summary>
 		public GetProtocolBodyData Build()
 		{
-			// Property names differ from field names in places: _psd2ReqId and _psd2ReqName go to
-			// PSD2RegId and PSD2RegName, _operatorSignatureName goes to OpraSignatureName, and
-			// SetPublishCertificate fills PublicCertificate. Keep these pairs in step when
-			// renaming.
+			// Property names differ from field names in places: _operatorSignatureName goes to
+			// OpraSignatureName, and SetPublishCertificate fills PublicCertificate. Keep these pairs
+			// in step when renaming.
 			return new GetProtocolBodyData()
 			{
 				Address = _address,
@@ -115,8 +114,8 @@ namespace RAConnection.DORRAVIA.Builders
 				Name = _name,
 				OtherDocument = _otherDocument,
 				PrimaryDocument = _primaryDocument,
-				PSD2RegId = _psd2ReqId,
-				PSD2RegName = _psd2ReqName,
+				PSD2RegId = _psd2RegId,
+				PSD2RegName = _psd2RegName,
 				PSD2Role = _psd2Role,
 				PublicCertificate = _publicCertificate,
 				RaCode = _raCode,
@@ -394,12 +393,12 @@ namespace RAConnection.DORRAVIA.Builders
 		}
 		public GetProtocolBodyDataBuilder SetPSD2RegName(string psd2ReqName)
 		{
-			_psd2ReqName = psd2ReqName;
+			_psd2RegName = psd2ReqName;
 			return this;
 		}
 		public GetProtocolBodyDataBuilder SetPSD2RegId(string psd2ReqId)
 		{
-			_psd2ReqId = psd2ReqId;
+			_psd2RegId = psd2ReqId;
 			return this;
 		}
 		public GetProtocolBodyDataBuilder SetSigner(string signer)
