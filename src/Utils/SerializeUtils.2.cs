@@ -6,10 +6,10 @@ namespace RAConnection.Utils
     internal static class SerializeUtils
     {
         /// <summary>
-        /// Despite the name, this writes JSON text. In append mode a second object is written
-        /// straight after the first, and ReadFromBinaryFile reads only the first one.
+        /// This writes JSON text. In append mode a second object is written
+        /// straight after the first, and ReadFromJsonFile reads only the first one.
         /// </summary>
-        internal static void WriteToBinaryFile<T>(string filePath, T objectToWrite, bool append = false)
+        internal static void WriteToJsonFile<T>(string filePath, T objectToWrite, bool append = false)
         {
             // FileMode.Create truncates an existing file.
             using var stream = File.Open(filePath, append ? FileMode.Append : FileMode.Create);
@@ -20,7 +20,7 @@ namespace RAConnection.Utils
         }
 
 
-        internal static T ReadFromBinaryFile<T>(string filePath)
+        internal static T ReadFromJsonFile<T>(string filePath)
         {
             using var stream = File.Open(filePath, FileMode.Open);
             using var reader = new JsonTextReader(new StreamReader(stream));

@@ -5,15 +5,15 @@ using System.IO;
 namespace RAConnection.Utils
 {
     /// <summary>
-    /// Despite the method names, files are written and read as JSON text by Newtonsoft.Json.
+    /// Files are written and read as JSON text by Newtonsoft.Json.
     /// </summary>
     internal static class SerializeUtils
     {
         /// <summary>
         /// With append false the file is replaced. With append true a second JSON value is added
-        /// after the first, and ReadFromBinaryFile returns only the first one.
+        /// after the first, and ReadFromJsonFile returns only the first one.
         /// </summary>
-        internal static void WriteToBinaryFile<T>(string filePath, T objectToWrite, bool append = false)
+        internal static void WriteToJsonFile<T>(string filePath, T objectToWrite, bool append = false)
         {
             using (Stream stream = System.IO.File.Open(filePath, append ? FileMode.Append : FileMode.Create))
             using (var streamWriter = new StreamWriter(stream))
@@ -26,7 +26,7 @@ namespace RAConnection.Utils
         /// <summary>
         /// FileMode.Open throws FileNotFoundException when the file does not exist.
         /// </summary>
-        internal static T ReadFromBinaryFile<T>(string filePath)
+        internal static T ReadFromJsonFile<T>(string filePath)
         {
             using (Stream stream = System.IO.File.Open(filePath, FileMode.Open))
             using (var streamReader = new StreamReader(stream))
