@@ -49,8 +49,7 @@ namespace RAConnection.XML
             using (StringReader sr = new StringReader(okResponseData))
             {
                 var responseSerializer = new XmlSerializer(typeof(T));
-                T result = (T)responseSerializer.Deserialize(sr);
-                return result;
+                return (T)responseSerializer.Deserialize(sr);
             }
         }
 
