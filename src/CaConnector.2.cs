@@ -57,7 +57,7 @@ namespace RAConnection
         {
             // The logger is created before the client name is checked, so a logger already exists
             // when the constructor throws.
-            _log = (ILogger<CaConnector>)_loggerFactory.CreateLogger<CaConnector>();
+            _log = _loggerFactory.CreateLogger<CaConnector>();
             // A null client name passes this check, because a null length never compares greater
             // than 15. It is then concatenated as an empty string.
             if(clientName?.Length > 15)

@@ -35,7 +35,7 @@ namespace RAConnection
         {
             // The length check runs after the logger is created. A null client name is allowed and
             // leaves only the 15-character prefix.
-            _log = (ILogger<StorageConnector>)_loggerFactory.CreateLogger<StorageConnector>();
+            _log = _loggerFactory.CreateLogger<StorageConnector>();
             if(clientName?.Length > 15)
             {
                 throw new ArgumentException("Client name is too long (max 15 chars allowed");
